@@ -221,7 +221,7 @@ public class BusSelectionScriptNew : MonoBehaviour {
 
 		PlayerPrefs.SetInt ("UserCash", cashInHand);
 
-		cashText.text = cashInHand+string.Empty;
+		cashText.text = "$ "+cashInHand;
 	}
 
 	/// <summary>

@@ -53,7 +53,9 @@ public class CarAccident : MonoBehaviour {
 	void Accident(){
 		isAccident = true;
 		accidentSound.audio.Play ();
-		AccidentCamera.SetActive (true);
+		if(AccidentCamera!=null){
+			AccidentCamera.SetActive (true);
+		}
 		CarCamera.SetActive (false);
 		CarRaceSound.audio.Stop ();
 		Invoke ("ShowAccidentZoom", 3.0f);

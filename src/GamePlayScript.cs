@@ -42,8 +42,12 @@ public class GamePlayScript : MonoBehaviour {
 
 	public void NextButtonClicked(){
 		// The key is "CurrentLeve1" and holds a zero-based level index. The scene name adds one,
-		// so index 2 loads "Level3".
+		// so index 2 loads "Level3". After the eighth and last level, Next opens the level selection.
 		int currentLevel = PlayerPrefs.GetInt("CurrentLeve"+1);
+		if(currentLevel+1>=8){
+			Application.LoadLevel("LevelSelection");
+			return;
+		}
 		currentLevel++;
 		PlayerPrefs.SetInt("CurrentLeve"+1, currentLevel);
 		Application.LoadLevel("Level"+(currentLevel+1));

@@ -75,6 +75,8 @@ public class LevelTests {
 		Level(8, "totalLevels=8");
 		Play("send ShowGameCompleteDailog");
 		Assert.Equal(8, PlayerPrefs.GetInt("totalLevels"));
+		Assert.Contains("scene LevelSelection", Play("send NextButtonClicked"));
+		Assert.Equal(7, PlayerPrefs.GetInt("CurrentLeve1"));
 		Level(3);
 		Assert.Contains("scene Level4", Play("send NextButtonClicked"));
 	}
@@ -95,6 +97,10 @@ public class LevelTests {
 		Assert.Contains("park animation shown", output);
 		Assert.Contains("Main Camera shown", output);
 		Assert.Contains("Helicopter Controls shown", output);
+		Level(2);
+		output = Play("collide ControlSwitch Car2", "wait 3");
+		Assert.Contains("CarRaceSound stops", output);
+		Assert.Contains("NewsText shown", output);
 	}
 
 	[Fact]

@@ -16,7 +16,7 @@ public class ShowroomTests {
 		Assert.Contains("BuyDialog hidden", Play("send NoButtonClickedBuyDialog"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Bus2Status"));
 		Play("send BuyButtonClicked");
-		Assert.Contains("CashText: 2000", Play("send YesButtonClickedBuyDialog"));
+		Assert.Contains("CashText: $ 2000", Play("send YesButtonClickedBuyDialog"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Bus2Status"));
 		Assert.Equal(2000, PlayerPrefs.GetInt("UserCash"));
 		Assert.Contains("scene LevelSelection", Play("send SelectButtonClicked"));
