@@ -43,13 +43,13 @@ public class GamePlayScript : MonoBehaviour {
 	public void NextButtonClicked(){
 		// The key is "CurrentLeve1" and holds a zero-based level index. The scene name adds one,
 		// so index 2 loads "Level3". After the eighth and last level, Next opens the level selection.
-		int currentLevel = PlayerPrefs.GetInt("CurrentLeve"+1);
+		int currentLevel = PlayerPrefs.GetInt("CurrentLeve1");
 		if(currentLevel+1>=8){
 			Application.LoadLevel("LevelSelection");
 			return;
 		}
 		currentLevel++;
-		PlayerPrefs.SetInt("CurrentLeve"+1, currentLevel);
+		PlayerPrefs.SetInt("CurrentLeve1", currentLevel);
 		Application.LoadLevel("Level"+(currentLevel+1));
 	}
 
@@ -67,7 +67,7 @@ public class GamePlayScript : MonoBehaviour {
 		GameObject.Find ("GPSound").audio.Stop();
 		GameObject.Find ("LevelCompleteSound").audio.Play();
 		AdMediator.showInterstitial();
-		int currentLevel = PlayerPrefs.GetInt("CurrentLeve"+1);
+		int currentLevel = PlayerPrefs.GetInt("CurrentLeve1");
 		int totalLevels = PlayerPrefs.GetInt("totalLevels",1);
 		// Unlocks a level only when finishing the newest unlocked one, capped at 8. With
 		// totalLevels 3, finishing index 2 raises it to 4.

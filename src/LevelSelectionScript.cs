@@ -22,7 +22,7 @@ public class LevelSelectionScript : MonoBehaviour {
 	public void LevelButtonClicked(int level){
 		GameObject.Find ("buttonclick").audio.Play ();
 		// Stores a zero-based index, so button 0 loads "Level1".
-		PlayerPrefs.SetInt ("CurrentLeve"+1,level);
+		PlayerPrefs.SetInt ("CurrentLeve1",level);
 		GameObject.Find ("Loading").GetComponent<Image>().enabled = true;
 		Application.LoadLevel ("Level"+ (level+1) );
 	}
