@@ -156,7 +156,7 @@ public static class Program {
 		news.AddComponent<Text>();
 		news.AddComponent<RandomNews>();
 		GameObject carCamera = Make("CarCamera");
-		foreach (string sound in new[] { "CarRaceSound", "AccidentSound", "SirenSound" })
+		foreach (string sound in new[] { "CarRaceSound", "AccidentSound" })
 			Make<AudioSource>(sound);
 		Make<HelicopterParkingScript>("park animation").controlsAnchor = new[] { controls };
 		foreach (string name in new[] { "ParkingBg", "parkingbar", "AnchorCamera", "CameraMan", "AnchorGirl", "AnchorParking" })

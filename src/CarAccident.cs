@@ -71,7 +71,6 @@ public class CarAccident : MonoBehaviour {
 	/// </summary>
 	public void ChangeControls(){
 		
-		GameObject SirenSound=GameObject.Find("SirenSound");
 		ParkingArea.SetActive(true);
 	
 		if(AccidentCamera!=null){
