@@ -3,11 +3,11 @@ using UnityEngine.UI;
 
 public class RandomNews : MonoBehaviour {
 
-	private int rand; 
+	private int currentNews; 
 	// Use this for initialization
 	void Start () {
 
-		rand = 0;
+		currentNews = 0;
 
 	}
 	
@@ -21,34 +21,34 @@ public class RandomNews : MonoBehaviour {
 	/// </summary>
 	void SetText()
 	{
-		rand++;
+		currentNews++;
 
-		if (rand == 6)
+		if (currentNews == 6)
 		{
-			rand = 1; 
+			currentNews = 1; 
 		}
 
-		if(rand == 1)
+		if(currentNews == 1)
 		{
 			GetComponent<Text>().text = "The BMW M6 GT3, a More Worthy Race Car than the Z4";
 		}
 		
-		else if(rand == 2)
+		else if(currentNews == 2)
 		{
 			GetComponent<Text>().text = "Street race on Highway 12 ends in six-car crash";
 		}
 		
-		else if(rand == 3)
+		else if(currentNews == 3)
 		{
 			GetComponent<Text>().text = "F1: Change rules or say 'goodbye' to Renault, warns Christian Horner";
 		}
 		
-		else if(rand == 4)
+		else if(currentNews == 4)
 		{
 			GetComponent<Text>().text = "UK Weather Cool, Largely Dry Through Week's End";
 		}
 		
-		else if(rand == 5)
+		else if(currentNews == 5)
 		{
 			GetComponent<Text>().text = "Western Wildfires Update: Record $243 Million Spent Battling Forest Fires Last Week";
 		}

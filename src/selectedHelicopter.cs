@@ -10,17 +10,17 @@ public class selectedHelicopter : MonoBehaviour {
 	void Start () {
 
 		// Defaults to vehicle 1 when none was chosen; values outside 1..4 activate no model.
-		int HCS = PlayerPrefs.GetInt ("SelectedBus",1);
-		if (HCS == 1) {
+		int helicopterNumber = PlayerPrefs.GetInt ("SelectedBus",1);
+		if (helicopterNumber == 1) {
 						Helicopter1.SetActive (true);
 				}
-		else if(HCS==2){
+		else if(helicopterNumber==2){
 			Helicopter2.SetActive(true);
 				}
-		else if(HCS==3){
+		else if(helicopterNumber==3){
 			Helicopter3.SetActive(true);
 				}
-		else if(HCS==4){
+		else if(helicopterNumber==4){
 			Helicopter4.SetActive(true);
 		}
 	}
